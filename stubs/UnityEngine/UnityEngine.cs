@@ -37,8 +37,7 @@ namespace UnityEngine {
 	}
 
 	public class Transform : Component {
-		public Vector3 position;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 position, localScale = new Vector3(1, 1, 1);
 		public Transform parent;
 	}
 
@@ -54,9 +53,9 @@ namespace UnityEngine {
 	public struct Ray { public Vector3 origin, direction; }
 	public struct RaycastHit { public Collider collider; }
 
+	// Looks along +z: the screen's centre is straight ahead.
 	public class Camera : Behaviour {
 		public static Camera main;
-		// Looks along +z; the screen's centre is straight ahead, its height spans one unit at one unit's distance.
 		public Ray ScreenPointToRay(Vector3 p) {
 			float x = (p.x - Screen.width / 2f) / Screen.height, y = (p.y - Screen.height / 2f) / Screen.height, l = (float)Math.Sqrt(x * x + y * y + 1);
 			return new Ray { origin = transform.position, direction = new Vector3(x / l, y / l, 1 / l) };
@@ -64,7 +63,6 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		// The nearest active object with a Collider whose box (position ± localScale / 2) the ray meets within maxDistance.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit();
 			foreach (var g in GameObject.scene) {
@@ -84,7 +82,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// Unity's player: each frame calls Start once on each script before its first Update, then Update on every script of every active object.
+	// Unity's player: a frame calls Start once on each script before its first Update, then Update on every script of every active object.
 	public static class Player {
 		internal static int button = -1;
 		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
@@ -92,15 +90,14 @@ namespace UnityEngine {
 			Time.deltaTime = deltaTime;
 			button = mouseButtonDown;
 			var scripts = GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-			foreach (var s in scripts)
-				if (started.Add(s)) Call(s, "Start");
+			foreach (var s in scripts.Where(started.Add).ToList())
+				Call(s, "Start");
 			foreach (var s in scripts)
 				Call(s, "Update");
 			button = -1;
 		}
 		static void Call(MonoBehaviour s, string method) {
-			var m = s.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m != null) m.Invoke(s, null);
+			s.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(s, null);
 		}
 	}
 }
