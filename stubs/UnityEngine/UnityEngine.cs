@@ -90,8 +90,8 @@ namespace UnityEngine {
 			Time.deltaTime = deltaTime;
 			button = mouseButtonDown;
 			var scripts = GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-			foreach (var s in scripts.Where(started.Add).ToList())
-				Call(s, "Start");
+			foreach (var s in scripts)
+				if (started.Add(s)) Call(s, "Start");
 			foreach (var s in scripts)
 				Call(s, "Update");
 			button = -1;
