@@ -47,23 +47,23 @@ public class Machine : MonoBehaviour {
 
 	}
 
-	internal bool HaveEnough (string p1, int p2)
+	internal bool HaveEnough (string material, int amount)
 	{			
-		if (Materials.ContainsKey (p1) == false)
+		if (Materials.ContainsKey (material) == false)
 			return false;
 
-		if (Materials[p1] < p2)
+		if (Materials[material] < amount)
 			return false;
 
 		return true;
 	}
 
-	internal void RemoveMaterial (string p1, float p2)
+	internal void RemoveMaterial (string material, float amount)
 	{
-		if (Materials.ContainsKey (p1)) {
-			Materials [p1] -= p2;
-			if (Materials[p1] < 0)
-				Debug.LogError(p1 + " < 0!");
+		if (Materials.ContainsKey (material)) {
+			Materials [material] -= amount;
+			if (Materials[material] < 0)
+				Debug.LogError(material + " < 0!");
 		}
 	}
 
