@@ -43,10 +43,10 @@ public class Pump : MonoBehaviour {
 
 			if (driller.Have(What))
 			{
-				var stacket = Time.deltaTime * speed;
+				var perFrame = Time.deltaTime * speed;
 				var transportable = driller.Materials[What];
-				if (stacket <= transportable){
-					transportable = stacket;
+				if (perFrame <= transportable){
+					transportable = perFrame;
 
 				}
 
