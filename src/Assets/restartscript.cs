@@ -43,8 +43,7 @@ public class restartscript : MonoBehaviour {
 						stringBuilder.AppendLine (string.Format("{0} x {1}", i.Key, i.Value));
 					}
 
-					var textk  = GameObject.Find("TankInfo");
-					textk.GetComponent<UnityEngine.UI.Text>().text = stringBuilder.ToString();
+					GameObject.Find("TankInfo").GetComponent<UnityEngine.UI.Text>().text = stringBuilder.ToString();
 				}
 
 				var pump = go.GetComponent<Pump>();
